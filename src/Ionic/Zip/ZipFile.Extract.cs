@@ -1,4 +1,5 @@
 using System.IO;
+using System.IO.Compression;
 using Ionic.Zlib;
 
 #pragma warning disable 3003
@@ -19,6 +20,42 @@ namespace Ionic.Zip
     /// A delegate that writes the content of the named entry into the given stream.
     /// </summary>
     public delegate void WriteDelegate(string entryName, System.IO.Stream stream);
+
+
+    public partial class ZipFile
+    {
+        /// <summary>
+        /// Writes every entry to its relative path below the folder, creating sub-folders; folder
+        /// entries become folders. An existing file is overwritten for OverwriteSilently (a
+        /// read-only one as well), kept for DoNotOverwrite, and any other action throws an
+        /// IOException.
+        /// </summary>
+        public void ExtractAll(string path, ExtractExistingFileAction extractExistingFile)
+        {
+            foreach (ZipArchiveEntry entry in _archive.Entries)
+            {
+                string target = Path.Combine(path, entry.FullName);
+
+                if (entry.Name.Length == 0)
+                {
+                    Directory.CreateDirectory(target);
+                    continue;
+                }
+
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+
+                if (File.Exists(target))
+                {
+                    if (extractExistingFile == ExtractExistingFileAction.DoNotOverwrite) continue;
+                    if (extractExistingFile != ExtractExistingFileAction.OverwriteSilently)
+                        throw new IOException("The file " + target + " already exists.");
+                    File.SetAttributes(target, FileAttributes.Normal);
+                }
+
+                entry.ExtractToFile(target, true);
+            }
+        }
+    }
 
 
     /// <summary>
