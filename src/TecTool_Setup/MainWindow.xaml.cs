@@ -605,7 +605,7 @@ namespace TecTool_Setup
             catch (Exception ex)
             {
                 Log.schreiben(Texte.GetText(Sprache, "FehlerOS"), true);
-                Log.schreiben(Texte.GetText(Sprache, "FehlerOS: " + ex), false);
+                Log.schreiben(Texte.GetText(Sprache, "FehlerOS") + ": " + ex, false);
                 return false;
             }
         }
@@ -815,9 +815,10 @@ namespace TecTool_Setup
 
                     if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        // The new folder is used for extraction, shortcuts and the registry entry.
+                        // The new folder is used for the zip, extraction, shortcuts and the registry entry.
                         _pathInstall = folderBrowserDialog.SelectedPath;
                         txtPfad.Text = _pathInstall;
+                        _pathTecToolZip = Path.Combine(_pathInstall, "TecTool.zip");
                     }
                 }
             }
