@@ -1,6 +1,5 @@
 // ZipFile reads archives through System.IO.Compression (ZipArchive).
 using System;
-using System.IO;
 using System.IO.Compression;
 
 namespace Ionic.Zip
@@ -19,8 +18,7 @@ namespace Ionic.Zip
         {
             try
             {
-                using (FileStream stream = File.OpenRead(fileName))
-                using (new ZipArchive(stream, ZipArchiveMode.Read))
+                using (System.IO.Compression.ZipFile.OpenRead(fileName))
                 {
                     return true;
                 }
