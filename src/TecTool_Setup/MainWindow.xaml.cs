@@ -86,9 +86,9 @@ namespace TecTool_Setup
             txt_fertig.Content = Texte.GetText(Sprache, "Fertig");
             chkbx_Neuigkeiten.Content = Texte.GetText(Sprache, "NeuigkeitenAnzeigen");
 
-            // Without admin rights, the setup relaunches itself with the runas verb and kills this
-            // process. If UAC is declined, Process.Start throws and the process is killed as well.
-            // Code below therefore only runs elevated.
+            // Without admin rights, the setup relaunches itself with the runas verb and the same
+            // arguments, and kills this process. If UAC is declined, Process.Start throws and the
+            // process is killed as well. Code below therefore only runs elevated.
             if (!IsAnAdministrator())
             {
                 try
@@ -96,6 +96,7 @@ namespace TecTool_Setup
                     var startInfo = new ProcessStartInfo
                     {
                         Verb = "runas",
+                        Arguments = Args,
                         FileName = Process.GetCurrentProcess().MainModule.FileName
                     };
 
