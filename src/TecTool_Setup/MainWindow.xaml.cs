@@ -692,9 +692,9 @@ namespace TecTool_Setup
                     DirectoryMove(subDir, destSubDir, overwrite);
                 }
 
-                // The source is deleted only after every file and subfolder has been moved. An
-                // exception before this point leaves the source in place.
-                Directory.Delete(sourceDir, true);
+                // The source is deleted only once it is empty. A subfolder whose move failed is
+                // still there, so this throws and the source stays in place.
+                Directory.Delete(sourceDir, false);
             }
             catch (Exception ex)
             {
