@@ -340,7 +340,7 @@ namespace TecTool_Setup
                         if (File.Exists(filePath)) { try { File.Delete(filePath); } catch (Exception) { } }
 
                         filePath = Path.Combine(pfad, "Newtonsoft.Json.dll");
-                        if (File.Exists(filePath)) { try { File.Delete(filePath); } catch (Exception) { throw; } }
+                        if (File.Exists(filePath)) { try { File.Delete(filePath); } catch (Exception) { } }
 
                         filePath = Path.Combine(pfad, "NAudio.dll");
                         if (File.Exists(filePath)) { try { File.Delete(filePath); } catch (Exception) { } }
@@ -519,9 +519,10 @@ namespace TecTool_Setup
             {
                 if (ZipFile.IsZipFile(_pathTecToolZip))
                 {
-                    ZipFile zip = ZipFile.Read(_pathTecToolZip);
-                    zip.ExtractAll(_pathInstall, ExtractExistingFileAction.OverwriteSilently);
-                    zip.Dispose();
+                    using (ZipFile zip = ZipFile.Read(_pathTecToolZip))
+                    {
+                        zip.ExtractAll(_pathInstall, ExtractExistingFileAction.OverwriteSilently);
+                    }
                     return true;
                 }
                 else

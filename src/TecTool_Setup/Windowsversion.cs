@@ -15,11 +15,14 @@ namespace TecTool_Setup
         {
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Caption, Version FROM Win32_OperatingSystem"))
             {
-                var results = searcher.Get().OfType<ManagementObject>();
                 // Only the first row of the WMI result is read; both fields are taken from that
-                // same row.
-                caption = results.FirstOrDefault().GetPropertyValue("Caption").ToString() ?? "Unknown";
-                version = new Version((results.FirstOrDefault().GetPropertyValue("Version") ?? "0.0.0.0").ToString());
+                // same row. The result collection and the row are disposed afterwards.
+                using (ManagementObjectCollection results = searcher.Get())
+                using (ManagementObject zeile = results.OfType<ManagementObject>().FirstOrDefault())
+                {
+                    caption = zeile.GetPropertyValue("Caption").ToString() ?? "Unknown";
+                    version = new Version((zeile.GetPropertyValue("Version") ?? "0.0.0.0").ToString());
+                }
 
             }
         }

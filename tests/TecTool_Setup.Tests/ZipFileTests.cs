@@ -39,9 +39,10 @@ namespace TecTool_Setup.Tests
         internal static void Entpacken(string zipPfad, string ziel)
         {
             Assert.True(ZipFile.IsZipFile(zipPfad));
-            ZipFile zip = ZipFile.Read(zipPfad);
-            zip.ExtractAll(ziel, ExtractExistingFileAction.OverwriteSilently);
-            zip.Dispose();
+            using (ZipFile zip = ZipFile.Read(zipPfad))
+            {
+                zip.ExtractAll(ziel, ExtractExistingFileAction.OverwriteSilently);
+            }
         }
     }
 }
