@@ -167,12 +167,12 @@ namespace TecTool_Setup
                     Log.schreiben(Texte.GetText(Sprache, "TTMussGeschlossenSein"), true);
 
                     Process[] queryProcessTecTool = Process.GetProcessesByName("TecTool");
-                    foreach (var pl in queryProcessTecTool)
+                    foreach (var process in queryProcessTecTool)
                     {
                         try
                         {
-                            pl.Kill();
-                            pl.WaitForExit();
+                            process.Kill();
+                            process.WaitForExit();
                         }
                         catch (Exception ex)
                         {

@@ -51,34 +51,34 @@ namespace TecTool_Setup
         // Gibt Windows-Version zurück
         public static string getOSInfo()
         {
-            string regKeyText = "";
+            string windowsName = "";
 
             switch (Version.Major)
             {
                 case 5:
-                    if (Version.Minor == 0) regKeyText = "2000";
-                    else regKeyText = "XP";
+                    if (Version.Minor == 0) windowsName = "2000";
+                    else windowsName = "XP";
                     break;
 
                 case 6:
                     // 6.0 is Vista, 6.1 is 7 and 6.2 is 8; every higher minor number is treated as
                     // 8.1.
-                    if (Version.Minor == 0) regKeyText = "Vista";
-                    else if (Version.Minor == 1) regKeyText = "7";
-                    else if (Version.Minor == 2) regKeyText = "8";
-                    else regKeyText = "8.1";
+                    if (Version.Minor == 0) windowsName = "Vista";
+                    else if (Version.Minor == 1) windowsName = "7";
+                    else if (Version.Minor == 2) windowsName = "8";
+                    else windowsName = "8.1";
                     break;
 
                 // Windows 11 also reports major version 10, so the two cannot be told apart here.
                 // Only the caption picks out Enterprise editions.
                 case 10:
-                    if (Caption.Contains("Enterprise")) regKeyText = "10 | 11 Enterprise";
-                    else regKeyText = "10 | 11";
+                    if (Caption.Contains("Enterprise")) windowsName = "10 | 11 Enterprise";
+                    else windowsName = "10 | 11";
                     break;
             }
 
             // Any major version not listed above, such as 4 or 11, returns an empty string.
-            return regKeyText;
+            return windowsName;
         }
     }
 }
